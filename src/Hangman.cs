@@ -74,8 +74,8 @@ class Hangman
 
     static string GuessCheck(string guess)
     {
-        // Every guess, letters included, is recorded here first, so a repeated letter is caught by
-        // this check and the guessedLetters check below only sees new letters.
+        // Every guess, letters included, is recorded here first, so a repeat typed the same way is
+        // caught by this check; the guessedLetters check below catches a letter typed in the other case.
         if (guessedWords.Contains(guess))
         {
             return $"You already guessed '{guess}'. Try again. Tries left: {tries}";
@@ -84,8 +84,8 @@ class Hangman
         guessedWords.Add(guess);
 
         List<int> lPos = new List<int>();
-        // A whole-word match ignores case, but letter matches below compare exactly, so 'A' does
-        // not reveal 'a'.
+        // A whole-word match ignores case, and so does a letter below: it is lowered to match the
+        // lower-case word list, so 'A' reveals 'a'.
         if (guess.Equals(word, StringComparison.OrdinalIgnoreCase))
         {
             Correct();
@@ -94,7 +94,7 @@ class Hangman
         }
         else if (guess.Length == 1) // Letter guess
         {
-            char letter = guess[0];
+            char letter = char.ToLower(guess[0]);
             if (guessedLetters.Contains(letter))
             {
                 return $"You already guessed '{letter}'. Tries left: {tries}";

@@ -35,13 +35,15 @@ public class HangmanTests
     [Fact]
     public void WinsOnTheWholeWordInAnyCase()
     {
-        List<string> lines = Play("banana", "\n   \na\nBANANA\nx");
+        List<string> lines = Play("banana", "\n   \nA\na\nBANANA\nx");
 
         Assert.Contains("Word length: 6", lines);
-        // Asked three times before "a": the empty line and the spaces cost nothing.
+        // Asked three times before "A": the empty line and the spaces cost nothing.
         Assert.Equal(3, lines.FindAll(line => line == "Current progress: ______").Count);
         Assert.Contains("Letter in position/s 2, 4, 6.", lines);
         Assert.Contains("Current progress: _a_a_a. Tries left: 6", lines);
+        // A letter matches whatever its case, so "a" after "A" is a repeat that costs nothing.
+        Assert.Contains("You already guessed 'a'. Tries left: 6", lines);
         Assert.Contains("You got it! The word was banana!", lines);
         Assert.Contains("Press any key to exit...", lines);
     }
