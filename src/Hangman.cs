@@ -67,7 +67,12 @@ class Hangman
             Console.Write("Current progress: " + new string(revealedWord) + "\n");
             Console.Write("Guess: ");
             // Blank or all-space input is asked for again and never reaches GuessCheck.
-            guess = Console.ReadLine().Trim();
+            // End of input leaves ReadLine null: no guess can come, so the game ends there.
+            guess = Console.ReadLine()?.Trim();
+            if (guess == null)
+            {
+                Environment.Exit(0);
+            }
         } while (string.IsNullOrEmpty(guess));
         return guess;
     }
@@ -112,6 +117,12 @@ class Hangman
             }
             if (lPos.Count > 0)
             {
+                // Finding the last hidden letter wins, as typing the whole word does.
+                if (!new string(revealedWord).Contains('_'))
+                {
+                    Correct();
+                    return "Correct!";
+                }
                 return $"Letter in position/s {string.Join(", ", lPos)}.\nCurrent progress: {new string(revealedWord)}. Tries left: {tries}";
             }
             else

@@ -49,6 +49,15 @@ public class HangmanTests
     }
 
     [Fact]
+    public void WinsOnTheLastHiddenLetter()
+    {
+        // "n" shows the last hidden letters; the six misses after it would lose a game that went on.
+        List<string> lines = Play("banana", "b\nA\nn\nq\nw\nx\ny\nz\nk\nj");
+
+        Assert.Contains("You got it! The word was banana!", lines);
+    }
+
+    [Fact]
     public void LosesAfterSixMisses()
     {
         List<string> lines = Play("banana", "z\nz\napple\nq\nw\nx\ny\nk");
