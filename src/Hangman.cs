@@ -31,7 +31,7 @@ class Hangman
         Console.WriteLine("");
         string guessCheck = GuessCheck(guess);
         // The loop ends only when tries is set to 7 after running out; a win leaves through
-        // Environment.Exit inside Correct, so the branch at 41 is never reached after GuessCheck.
+        // Environment.Exit inside Correct, so the "Correct!" branch below is never reached after GuessCheck.
         while (tries != 7)
         {
             Console.WriteLine(guessCheck);
